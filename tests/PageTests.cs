@@ -66,8 +66,10 @@ public class PageTests
             var form = Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
                 .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
             foreach (Match s in Regex.Matches(Html, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
-                form[s.Groups[1].Value] = (Regex.Match(s.Value, "selected=\"selected\" value=\"([^\"]*)\"").Success
-                    ? Regex.Match(s.Value, "selected=\"selected\" value=\"([^\"]*)\"") : Regex.Match(s.Value, "value=\"([^\"]*)\"")).Groups[1].Value;
+            {
+                var chosen = Regex.Match(s.Value, "selected=\"selected\" value=\"([^\"]*)\"");
+                form[s.Groups[1].Value] = (chosen.Success ? chosen : Regex.Match(s.Value, "value=\"([^\"]*)\"")).Groups[1].Value;
+            }
             foreach (var box in Ticked()) form[box] = "on";
             form["__EVENTTARGET"] = target;
             foreach (var (name, value) in changes) form[name] = value;
