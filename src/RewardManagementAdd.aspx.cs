@@ -201,17 +201,17 @@ public partial class RewardManagementAdd : System.Web.UI.Page
         // not yet in the setting can be ticked and added. The setting ID is escaped because it is
         // quoted into the SQL.
         System.Data.DataTable dtSetting = objDB.List("select * from  rewardpointproductsetting where RewardSettingID = '" + MySqlHelper.EscapeString(Session["RewardID"].ToString()) + "'", objConn);
-        ArrayList arrProductCategory = new ArrayList();
+        ArrayList arrSettingProduct = new ArrayList();
         foreach (DataRow dr1 in dtSetting.Rows)
         {
-            arrProductCategory.Add(dr1["ProductID"].ToString());
+            arrSettingProduct.Add(dr1["ProductID"].ToString());
         }
         // Rows are only marked as deleted here, so Rows.Count stays the same and the index loop
         // never skips a row. Grids bound later skip the deleted rows in their view. The deletions
         // are not accepted, so the table kept in Session["dtLast"] still holds them as deleted.
         for (int i = 0; i < dtProduct.Rows.Count; i++)
         {
-            if (arrProductCategory.Contains(dtProduct.Rows[i]["ProductID"].ToString()))
+            if (arrSettingProduct.Contains(dtProduct.Rows[i]["ProductID"].ToString()))
             {
                 dtProduct.Rows[i].Delete();
             }
@@ -224,9 +224,9 @@ public partial class RewardManagementAdd : System.Web.UI.Page
         ArrayList arrProduct = new ArrayList();
         foreach (GridViewRow row in GvProduct.Rows)
         {
-            CheckBox cbFoo = (CheckBox)row.FindControl("ckID");
+            CheckBox ckProduct = (CheckBox)row.FindControl("ckID");
 
-            if (cbFoo.Checked)
+            if (ckProduct.Checked)
             {
                 // Cells[1] is the ID column, the first one after the checkbox. That text is stored
                 // as the ProductID, so the grid column order must stay as it is.
@@ -453,16 +453,16 @@ public partial class RewardManagementAdd : System.Web.UI.Page
     {
         foreach (GridViewRow row in GvProduct.Rows)
         {
-            CheckBox cbFoo = (CheckBox)row.FindControl("ckID");
-            cbFoo.Checked = true;
+            CheckBox ckProduct = (CheckBox)row.FindControl("ckID");
+            ckProduct.Checked = true;
         }
     }
     protected void LinkButtonClearPro_Click(object sender, EventArgs e)
     {
         foreach (GridViewRow row in GvProduct.Rows)
         {
-            CheckBox cbFoo = (CheckBox)row.FindControl("ckID");
-            cbFoo.Checked = false;
+            CheckBox ckProduct = (CheckBox)row.FindControl("ckID");
+            ckProduct.Checked = false;
         }
     }
 
