@@ -252,11 +252,10 @@ public partial class RewardManagementAdd : System.Web.UI.Page
     /// </summary>
     private void IntProductLevel()
     {
-        System.Data.DataTable dt = new System.Data.DataTable();
         int lang = Convert.ToInt32(Session["LangID"]);
         string Sql1 = "select * from productlevel where IsShop = 1 and MasterShop <> 0 and  Deleted =0 order by ProductLevelID ";
 
-        dt = objDB.List(Sql1, objConn);
+        System.Data.DataTable dt = objDB.List(Sql1, objConn);
         ddlProductLevel.DataValueField = "ProductLevelID";
         ddlProductLevel.DataTextField = "ProductLevelName";
         ddlProductLevel.DataSource = dt;
@@ -284,14 +283,13 @@ public partial class RewardManagementAdd : System.Web.UI.Page
     private System.Data.DataTable IntProductGroup(int ProductLevelID)
     {
 
-        System.Data.DataTable dt = new System.Data.DataTable();
         int lang = Convert.ToInt32(Session["LangID"]);
         string strSQL = "select t2.ProductGroupID,t2.ProductGroupName from productlevel t1  \r\n";
         strSQL += "left join productgroup t2 on t1.productlevelID = t2.productlevelID  \r\n";
         strSQL += "and t2.Deleted = 0 and t2.ProductGroupActivate = '1'  \r\n";
         strSQL += "where t2.ProductLevelID = " + ProductLevelID;
         strSQL += " and t1.IsShop = 1 and t1.MasterShop <> 0 and  t1.Deleted =0";
-        dt = objDB.List(strSQL, objConn);
+        System.Data.DataTable dt = objDB.List(strSQL, objConn);
         ddlProGroup.DataValueField = "ProductGroupID";
         ddlProGroup.DataTextField = "ProductGroupName";
         ddlProGroup.DataSource = dt;
@@ -319,7 +317,6 @@ public partial class RewardManagementAdd : System.Web.UI.Page
     /// </summary>
     private void IntProductDept(int ProductGroupID)
     {
-        System.Data.DataTable dt = new System.Data.DataTable();
         int lang = Convert.ToInt32(Session["LangID"]);
         string strSQL = "select t3.ProductDeptID,t3.ProductDeptName from productlevel t1  \r\n";
         strSQL += "left join productgroup t2 on t1.productlevelID = t2.productlevelID and t2.Deleted = 0 and t2.ProductGroupActivate = '1'  \r\n";
@@ -327,7 +324,7 @@ public partial class RewardManagementAdd : System.Web.UI.Page
         strSQL += "where t3.productgroupid = " + ProductGroupID;
         strSQL += " and t1.IsShop = 1 and t1.MasterShop <> 0 and  t1.Deleted =0  \r\n";
         strSQL += "order by t2.productlevelID,t2.ProductGroupID,t2.ProductGroupName ";
-        dt = objDB.List(strSQL, objConn);
+        System.Data.DataTable dt = objDB.List(strSQL, objConn);
         ddlProDept.DataValueField = "ProductDeptID";
         ddlProDept.DataTextField = "ProductDeptName";
         ddlProDept.DataSource = dt;
@@ -351,8 +348,7 @@ public partial class RewardManagementAdd : System.Web.UI.Page
 
     protected void bntOk_Click(object sender, EventArgs e)
     {
-        ArrayList arrResult = new ArrayList();
-        arrResult = checkedProduct();
+        ArrayList arrResult = checkedProduct();
         string strsql = "";
         int lang = Convert.ToInt32(Session["LangID"]);
         if (arrResult.Count > 0)
